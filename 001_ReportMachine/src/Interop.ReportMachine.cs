@@ -1,4 +1,4 @@
-namespace ReportMachine
+namespace RM.Interop.ReportMachine
 {
     using System;
     using System.Runtime.InteropServices;
@@ -27,4 +27,22 @@ namespace ReportMachine
         rmvCenter = 1,
         rmvBottom = 2
     }
+
+    /// <summary>
+    /// The kind of report that RMReport.Init starts.
+    /// </summary>
+    public enum TxRMReportType
+    {
+        rmrtReport = 0
+    }
+
+    // The engine's COM objects as the library sees them. It calls none of their members.
+    public interface IRMReportPage { }
+    public interface IRMGridPage { }
+    public interface IRMDialogPage { }
+    public interface IRMCellPage { }
+    public interface IRMView { }
+    public interface IRMParser { }
+    public interface IRMReportInfo { }
+    public interface RMReportEngine { }
 }

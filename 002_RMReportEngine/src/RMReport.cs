@@ -15,8 +15,7 @@ namespace RMReportEngine
 		/// Component that drives a hidden ActiveX report engine. Option flags and event handlers
 		/// are kept in fields and pushed onto the engine by SetReportInfo, which Init calls.
 		/// </summary>
-		[Borland.Delphi.TUnitName("RMReportEngine")]
-		public class RMReport: System.ComponentModel.Component, System.IDisposable
+		public partial class RMReport: System.ComponentModel.Component, System.IDisposable
 		{
 			
 			//

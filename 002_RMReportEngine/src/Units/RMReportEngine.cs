@@ -693,6 +693,14 @@ namespace RMReportEngine
         {
             InitializeComponent();
             FReportPreview = new RM.Interop.ReportMachine.RMReportPreviewXClass();
+            FReportPreview.OnBtnExitClick += new RM.Interop.ReportMachine.IRMReportPreviewXEvents_OnBtnExitClickEventHandler(this.MyOnBtnExitEvent);
+        }
+
+        public RMReportPreview(System.ComponentModel.IContainer Container)
+        :
+            this()
+        {
+            Container.Add(this);
         }
 
         // Public Methods...
