@@ -148,11 +148,11 @@ namespace RMReportEngine
         {
             bool result;
             result = false;
-            System.TypeCode r;
-            r = System.Type.GetTypeCode(aSystemType);
+            System.TypeCode typeCode;
+            typeCode = System.Type.GetTypeCode(aSystemType);
             // The TypeCode.Object test comes first because byte[] and SqlBinary both report
             // Object. A byte[] column is a blob, while a string column (TypeCode.String) is not.
-            if ((r == System.TypeCode.Object))
+            if ((typeCode == System.TypeCode.Object))
             {
                 // Only byte[] and SqlBinary count as blobs. Any other object type does not.
                 if ((aSystemType.Equals(typeof(byte[])) || aSystemType.Equals(typeof(System.Data.SqlTypes.SqlBinary))))
@@ -168,9 +168,9 @@ namespace RMReportEngine
             RMDataTable lRMDataTable;
             // A null detail array is treated as having no details.
             int count = (FAryDataSets != null) ? FAryDataSets.Length : 0;
-            for (int i0 = 0; i0 < count; i0++)
+            for (int i = 0; i < count; i++)
             {
-                lRMDataTable = FAryDataSets[i0];
+                lRMDataTable = FAryDataSets[i];
                 if (FDataTable != null)
                 {
                     if (((FRecordNo >= 0) && (FRecordNo < FDataTable.Rows.Count)))
@@ -239,18 +239,18 @@ namespace RMReportEngine
             }
         }
 
-        private static bool MatchesFieldName([In] ref FieldValueContext e)
+        private static bool MatchesFieldName([In] ref FieldValueContext context)
         {
             bool result;
             // The name is compared against either the caption or the column name, depending on
             // what this call returns for the pair. The comparison ignores case.
-            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(e.lColumn.Caption, e.lColumn.ColumnName) != 0))
+            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(context.lColumn.Caption, context.lColumn.ColumnName) != 0))
             {
-                result = (string.Compare(e.e.aFieldName, e.lColumn.Caption, true) == 0);
+                result = (string.Compare(context.e.aFieldName, context.lColumn.Caption, true) == 0);
             }
             else
             {
-                result = (string.Compare(e.e.aFieldName, e.lColumn.ColumnName, true) == 0);
+                result = (string.Compare(context.e.aFieldName, context.lColumn.ColumnName, true) == 0);
             }
             return result;
         }
@@ -262,22 +262,22 @@ namespace RMReportEngine
             // A table takes precedence over a view, so only one of the two sources is read.
             if ((FDataTable != null))
             {
-                for (int i1 = 0; i1 < FDataTable.Columns.Count; i1++)
+                for (int i = 0; i < FDataTable.Columns.Count; i++)
                 {
-                    context.lColumn = FDataTable.Columns[i1];
+                    context.lColumn = FDataTable.Columns[i];
                     if (MatchesFieldName(ref context))
                     {
                         if (FIsDetailDataSet)
                         {
                             // Detail mode assumes FDataRows come from this same table, so the
-                            // column index i1 found in FDataTable.Columns also indexes the child
+                            // column index i found in FDataTable.Columns also indexes the child
                             // row. FRecordNo must point inside the rows, which holds only after an
                             // end-of-data check has returned false.
-                            context.e.aFieldValue = FDataRows[FRecordNo][i1];
+                            context.e.aFieldValue = FDataRows[FRecordNo][i];
                         }
                         else
                         {
-                            context.e.aFieldValue = FDataTable.Rows[FRecordNo][i1];
+                            context.e.aFieldValue = FDataTable.Rows[FRecordNo][i];
                         }
                         // The first matching column wins. If no column matches, aFieldValue is
                         // left unchanged.
@@ -289,20 +289,20 @@ namespace RMReportEngine
             {
                 if ((FDataView != null))
                 {
-                    for (int i1 = 0; i1 < FDataView.Table.Columns.Count; i1++)
+                    for (int i = 0; i < FDataView.Table.Columns.Count; i++)
                     {
-                        context.lColumn = FDataView.Table.Columns[i1];
+                        context.lColumn = FDataView.Table.Columns[i];
                         if (MatchesFieldName(ref context))
                         {
                             if (FIsDetailDataSet)
                             {
-                                context.e.aFieldValue = FDataRows[FRecordNo][i1];
+                                context.e.aFieldValue = FDataRows[FRecordNo][i];
                             }
                             else
                             {
                                 // Indexing the view follows its filter and sort order, not the
                                 // order of the underlying table rows.
-                                context.e.aFieldValue = FDataView[FRecordNo][i1];
+                                context.e.aFieldValue = FDataView[FRecordNo][i];
                             }
                             break;
                         }
@@ -311,16 +311,16 @@ namespace RMReportEngine
             }
         }
 
-        private static bool MatchesFieldDisplayName([In] ref FieldTextContext e)
+        private static bool MatchesFieldDisplayName([In] ref FieldTextContext context)
         {
             bool result;
-            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(e.lColumn.Caption, e.lColumn.ColumnName) != 0))
+            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(context.lColumn.Caption, context.lColumn.ColumnName) != 0))
             {
-                result = (string.Compare(e.e.aFieldName, e.lColumn.Caption, true) == 0);
+                result = (string.Compare(context.e.aFieldName, context.lColumn.Caption, true) == 0);
             }
             else
             {
-                result = (string.Compare(e.e.aFieldName, e.lColumn.ColumnName, true) == 0);
+                result = (string.Compare(context.e.aFieldName, context.lColumn.ColumnName, true) == 0);
             }
             return result;
         }
@@ -331,20 +331,20 @@ namespace RMReportEngine
             context.e = e;
             if ((FDataTable != null))
             {
-                for (int i4 = 0; i4 < FDataTable.Columns.Count; i4++)
+                for (int i = 0; i < FDataTable.Columns.Count; i++)
                 {
-                    context.lColumn = FDataTable.Columns[i4];
+                    context.lColumn = FDataTable.Columns[i];
                     if (MatchesFieldDisplayName(ref context))
                     {
                         if (FIsDetailDataSet)
                         {
                             // Same row lookup as the value event, but the value is passed back as
                             // its ToString text.
-                            context.e.aFieldValue = FDataRows[FRecordNo][i4].ToString();
+                            context.e.aFieldValue = FDataRows[FRecordNo][i].ToString();
                         }
                         else
                         {
-                            context.e.aFieldValue = FDataTable.Rows[FRecordNo][i4].ToString();
+                            context.e.aFieldValue = FDataTable.Rows[FRecordNo][i].ToString();
                         }
                         break;
                     }
@@ -354,18 +354,18 @@ namespace RMReportEngine
             {
                 if ((FDataView != null))
                 {
-                    for (int i4 = 0; i4 < FDataView.Table.Columns.Count; i4++)
+                    for (int i = 0; i < FDataView.Table.Columns.Count; i++)
                     {
-                        context.lColumn = FDataView.Table.Columns[i4];
+                        context.lColumn = FDataView.Table.Columns[i];
                         if (MatchesFieldDisplayName(ref context))
                         {
                             if (FIsDetailDataSet)
                             {
-                                context.e.aFieldValue = FDataRows[FRecordNo][i4].ToString();
+                                context.e.aFieldValue = FDataRows[FRecordNo][i].ToString();
                             }
                             else
                             {
-                                context.e.aFieldValue = FDataView[FRecordNo][i4].ToString();
+                                context.e.aFieldValue = FDataView[FRecordNo][i].ToString();
                             }
                             break;
                         }
@@ -421,14 +421,14 @@ namespace RMReportEngine
                 // FDataSetX.Init() is called before any field definitions are added for this
                 // source.
                 FDataSetX.Init();
-                for (int i7 = 0; i7 < lDataTable.Columns.Count; i7++)
+                for (int i = 0; i < lDataTable.Columns.Count; i++)
                 {
                     string lFieldName;
                     bool lBlobField;
                     string lFieldCaption;
-                    lFieldName = lDataTable.Columns[i7].ColumnName;
-                    lBlobField = IsBlobField(lDataTable.Columns[i7].DataType);
-                    lFieldCaption = lDataTable.Columns[i7].Caption;
+                    lFieldName = lDataTable.Columns[i].ColumnName;
+                    lBlobField = IsBlobField(lDataTable.Columns[i].DataType);
+                    lFieldCaption = lDataTable.Columns[i].Caption;
                     // When this call returns 0 against an empty string, the column name is used as
                     // the caption.
                     if (0 == Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(lFieldCaption, ""))
