@@ -98,8 +98,8 @@ namespace RMReportEngine
 				{
 					FReport = new AxRM.Interop.ReportMachine.AxRMReportEngine();
 					// Hidden so the host control does not appear on the form's surface.
-					FForm.Controls.Add((System.Windows.Forms.AxHost) FReport);
-					((System.Windows.Forms.Control) FReport).Visible = false;
+					FForm.Controls.Add(FReport);
+					FReport.Visible = false;
 				}
 				result = FReport;
 				return result;
@@ -153,7 +153,7 @@ namespace RMReportEngine
 			public int ToBorlandColor(Color aColor)
 			{
 				int result = 0;
-				result = (aColor.B << 8 << 8) + (aColor.G << 8) + aColor.R;
+				result = (aColor.B << 16) + (aColor.G << 8) + aColor.R;
 				return result;
 			}
 			
@@ -389,7 +389,7 @@ namespace RMReportEngine
 			public RM.Interop.ReportMachine.RMReportEngine GetReportComObject()
 			{
 				RM.Interop.ReportMachine.RMReportEngine result = null;
-				result = ((System.Windows.Forms.AxHost) FReport).GetOcx() as RM.Interop.ReportMachine.RMReportEngine;
+				result = FReport.GetOcx() as RM.Interop.ReportMachine.RMReportEngine;
 				return result;
 			}
 			
