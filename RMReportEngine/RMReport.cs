@@ -93,7 +93,6 @@ namespace RMReportEngine
 			/// </summary>
 			internal AxRM.Interop.ReportMachine.AxRMReportEngine CurReport()
 			{
-				AxRM.Interop.ReportMachine.AxRMReportEngine result = default(AxRM.Interop.ReportMachine.AxRMReportEngine);
 				if ((FReport == null) && (FForm != null))
 				{
 					FReport = new AxRM.Interop.ReportMachine.AxRMReportEngine();
@@ -101,8 +100,7 @@ namespace RMReportEngine
 					FForm.Controls.Add(FReport);
 					FReport.Visible = false;
 				}
-				result = FReport;
-				return result;
+				return FReport;
 			}
 			
 			/// <summary>
@@ -152,9 +150,7 @@ namespace RMReportEngine
 			/// </summary>
 			public int ToBorlandColor(Color aColor)
 			{
-				int result = 0;
-				result = (aColor.B << 16) + (aColor.G << 8) + aColor.R;
-				return result;
+				return (aColor.B << 16) + (aColor.G << 8) + aColor.R;
 			}
 			
 			/// <summary>
@@ -255,9 +251,7 @@ namespace RMReportEngine
 			
 			public bool PrepareReport()
 			{
-				bool result = false;
-				result = CurReport().PrepareReport();
-				return result;
+				return CurReport().PrepareReport();
 			}
 			
 			public void LoadFromFile(string aFileName)
@@ -327,30 +321,22 @@ namespace RMReportEngine
 			
 			public RM.Interop.ReportMachine.IRMReportPage AddReportPage()
 			{
-				RM.Interop.ReportMachine.IRMReportPage result = null;
-				result = CurReport().AddReportPage();
-				return result;
+				return CurReport().AddReportPage();
 			}
 			
 			public RM.Interop.ReportMachine.IRMGridPage AddGridPage()
 			{
-				RM.Interop.ReportMachine.IRMGridPage result = null;
-				result = CurReport().AddGridPage();
-				return result;
+				return CurReport().AddGridPage();
 			}
 			
 			public RM.Interop.ReportMachine.IRMDialogPage AddDialogPage()
 			{
-				RM.Interop.ReportMachine.IRMDialogPage result = null;
-				result = CurReport().AddDialogPage();
-				return result;
+				return CurReport().AddDialogPage();
 			}
 			
 			public RM.Interop.ReportMachine.IRMCellPage AddCellPage()
 			{
-				RM.Interop.ReportMachine.IRMCellPage result = null;
-				result = CurReport().AddCellPage();
-				return result;
+				return CurReport().AddCellPage();
 			}
 			
 			public void NewReport()
@@ -360,9 +346,7 @@ namespace RMReportEngine
 			
 			public RM.Interop.ReportMachine.IRMView FindObject(string aObjectName)
 			{
-				RM.Interop.ReportMachine.IRMView result = null;
-				result = CurReport().FindObject(aObjectName);
-				return result;
+				return CurReport().FindObject(aObjectName);
 			}
 			
 			public void DeletePage(int aPageIndex)
@@ -372,9 +356,7 @@ namespace RMReportEngine
 			
 			public int PageCount()
 			{
-				int result = 0;
-				result = CurReport().PageCount;
-				return result;
+				return CurReport().PageCount;
 			}
 			
 			public void LoadApplicationIconFromFile(string aFileName)
@@ -388,9 +370,7 @@ namespace RMReportEngine
 			/// </summary>
 			public RM.Interop.ReportMachine.RMReportEngine GetReportComObject()
 			{
-				RM.Interop.ReportMachine.RMReportEngine result = null;
-				result = FReport.GetOcx() as RM.Interop.ReportMachine.RMReportEngine;
-				return result;
+				return FReport.GetOcx() as RM.Interop.ReportMachine.RMReportEngine;
 			}
 			
 			internal RMDataTable[] FAryDataSet;
@@ -512,9 +492,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					string result = null;
-					result = GetScriptText();
-					return result;
+					return GetScriptText();
 				}
 				set
 				{
@@ -538,9 +516,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					string result = null;
-					result = GetFileName();
-					return result;
+					return GetFileName();
 				}
 				set
 				{
@@ -554,9 +530,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					string result = null;
-					result = GetPrinterName();
-					return result;
+					return GetPrinterName();
 				}
 				set
 				{
@@ -643,9 +617,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					RM.Interop.ReportMachine.IRMParser result = default(RM.Interop.ReportMachine.IRMParser);
-					result = GetParser();
-					return result;
+					return GetParser();
 				}
 			}
 			
@@ -666,9 +638,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					Object result = null;
-					result = GetVariables(Index);
-					return result;
+					return GetVariables(Index);
 				}
 				set
 				{
@@ -682,9 +652,7 @@ namespace RMReportEngine
 			/// </summary>
 			internal Object GetVariables(string Index)
 			{
-				Object result = null;
-				result = CurReport().Get_Variable(Index);
-				return result;
+				return CurReport().Get_Variable(Index);
 			}
 			
 			internal void SetVariables(string Index,Object Value)
@@ -697,9 +665,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					byte[] result = null;
-					result = GetReportData();
-					return result;
+					return GetReportData();
 				}
 				set
 				{
@@ -737,9 +703,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					RM.Interop.ReportMachine.IRMReportInfo result = default(RM.Interop.ReportMachine.IRMReportInfo);
-					result = GetReportInfo();
-					return result;
+					return GetReportInfo();
 				}
 			}
 			
@@ -767,9 +731,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					bool result = false;
-					result = FModifyPrepared;
-					return result;
+					return FModifyPrepared;
 				}
 				set
 				{
@@ -783,9 +745,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					bool result = false;
-					result = FShowPrintDialog;
-					return result;
+					return FShowPrintDialog;
 				}
 				set
 				{
@@ -799,9 +759,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					bool result = false;
-					result = FThreadPrepareReport;
-					return result;
+					return FThreadPrepareReport;
 				}
 				set
 				{
@@ -815,9 +773,7 @@ namespace RMReportEngine
 			{
 				get
 				{
-					bool result = false;
-					result = FShowProgress;
-					return result;
+					return FShowProgress;
 				}
 				set
 				{
@@ -849,9 +805,7 @@ namespace RMReportEngine
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TRMOnUserFunctionEvent get_OnUserFunction()
 			{
-				TRMOnUserFunctionEvent result = default(TRMOnUserFunctionEvent);
-				result = FOnUserFunction;
-				return result;
+				return FOnUserFunction;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnUserFunction(TRMOnUserFunctionEvent Value)
@@ -877,9 +831,7 @@ namespace RMReportEngine
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TRMOnGetValueEvent get_OnGetValue()
 			{
-				TRMOnGetValueEvent result = default(TRMOnGetValueEvent);
-				result = FOnGetValue;
-				return result;
+				return FOnGetValue;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnGetValue(TRMOnGetValueEvent Value)
@@ -905,9 +857,7 @@ namespace RMReportEngine
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TRMOnObjectClickEvent get_OnObjectClick()
 			{
-				TRMOnObjectClickEvent result = default(TRMOnObjectClickEvent);
-				result = FOnObjectClick;
-				return result;
+				return FOnObjectClick;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnObjectClick(TRMOnObjectClickEvent Value)
@@ -933,9 +883,7 @@ namespace RMReportEngine
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TRMOnBeforePrintEvent get_OnBeforePrint()
 			{
-				TRMOnBeforePrintEvent result = default(TRMOnBeforePrintEvent);
-				result = FOnBeforePrint;
-				return result;
+				return FOnBeforePrint;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnBeforePrint(TRMOnBeforePrintEvent Value)
@@ -961,9 +909,7 @@ namespace RMReportEngine
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TRMOnAfterPrintEvent get_OnAfterPrint()
 			{
-				TRMOnAfterPrintEvent result = default(TRMOnAfterPrintEvent);
-				result = FOnAfterPrint;
-				return result;
+				return FOnAfterPrint;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnAfterPrint(TRMOnAfterPrintEvent Value)
@@ -989,9 +935,7 @@ namespace RMReportEngine
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TRMOnBeforePrintBandEvent get_OnBeforePrintBand()
 			{
-				TRMOnBeforePrintBandEvent result = default(TRMOnBeforePrintBandEvent);
-				result = FOnBeforePrintBand;
-				return result;
+				return FOnBeforePrintBand;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnBeforePrintBand(TRMOnBeforePrintBandEvent Value)
@@ -1017,9 +961,7 @@ namespace RMReportEngine
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TRMOnSaveReportEvent get_OnDesginerSaveReport()
 			{
-				TRMOnSaveReportEvent result = default(TRMOnSaveReportEvent);
-				result = FOnSaveReport;
-				return result;
+				return FOnSaveReport;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnDesginerSaveReport(TRMOnSaveReportEvent Value)
@@ -1045,9 +987,7 @@ namespace RMReportEngine
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TRMOnNewReportEvent get_OnDesginerNewReport()
 			{
-				TRMOnNewReportEvent result = default(TRMOnNewReportEvent);
-				result = FOnNewReport;
-				return result;
+				return FOnNewReport;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnDesginerNewReport(TRMOnNewReportEvent Value)
@@ -1073,9 +1013,7 @@ namespace RMReportEngine
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TRMOnLoadReportEvent get_OnDesginerOpenReport()
 			{
-				TRMOnLoadReportEvent result = default(TRMOnLoadReportEvent);
-				result = FOnOpenReport;
-				return result;
+				return FOnOpenReport;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnDesginerOpenReport(TRMOnLoadReportEvent Value)

@@ -66,18 +66,19 @@ namespace RMReportEngine
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RMReport).TypeHandle);
             }
 
-            public virtual object __n44d8890f883820620ec58307(Form ParentForm) { object r = new RMReport(ParentForm);
-            return r;
-             }
+            public virtual object __n44d8890f883820620ec58307(Form ParentForm)
+            {
+                return new RMReport(ParentForm);
+            }
             
-            public virtual object __n44d8890f883820620ec58307(System.ComponentModel.IContainer Container) { object r = new RMReport(Container);
-            return r;
-             }
+            public virtual object __n44d8890f883820620ec58307(System.ComponentModel.IContainer Container)
+            {
+                return new RMReport(Container);
+            }
             
             public virtual object __n44d8890f883820620ec58307()
             {
-                object r = new RMReport();
-            return r;
+                return new RMReport();
             }
         }
     }
@@ -129,8 +130,7 @@ namespace RMReportEngine
 
             public virtual object __n44d8890f883820620ec58307(Form ParentForm)
             {
-                object r = new RMDataTable(ParentForm);
-                return r;
+                return new RMDataTable(ParentForm);
             }
         }
 
@@ -516,9 +516,7 @@ namespace RMReportEngine
         {
             get
             {
-                System.Data.DataRelation result;
-                result = FDataRelation;
-                return result;
+                return FDataRelation;
             }
             set
             {
@@ -535,73 +533,55 @@ namespace RMReportEngine
         [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
         public __na21253d601aa31a4612b438b ClassType()
         {
-            __na21253d601aa31a4612b438b Result = default(__na21253d601aa31a4612b438b);
-            Result = TObjectHelper.ClassType(this);
-            return Result;
+            return TObjectHelper.ClassType(this);
         }
         
         [TMethod(4u)]
         public static string ClassName(RMDataTableFactory Self)
         {
-            string Result = default(string);
-            Result = TObjectHelper.ClassName(Self);
-            return Result;
+            return TObjectHelper.ClassName(Self);
         }
         
         [TMethod(4u)]
         public static bool ClassNameIs(RMDataTableFactory Self, [In]string Name)
         {
-            bool Result = default(bool);
-            Result = TObjectHelper.ClassNameIs(Self, Name);
-            return Result;
+            return TObjectHelper.ClassNameIs(Self, Name);
         }
         
         [TMethod(4u)]
         [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
         public static __na21253d601aa31a4612b438b ClassParent(RMDataTableFactory Self)
         {
-            __na21253d601aa31a4612b438b Result = default(__na21253d601aa31a4612b438b);
-            Result = TObjectHelper.ClassParent(Self);
-            return Result;
+            return TObjectHelper.ClassParent(Self);
         }
         
         [TMethod(4u)]
         public static Type ClassInfo(RMDataTableFactory Self)
         {
-            Type Result = default(Type);
-            Result = TObjectHelper.ClassInfo(Self);
-            return Result;
+            return TObjectHelper.ClassInfo(Self);
         }
         
         [TMethod(4u)]
         public static bool InheritsFrom(RMDataTableFactory Self, __na21253d601aa31a4612b438b AClass)
         {
-            bool Result = default(bool);
-            Result = TObjectHelper.InheritsFrom(Self, AClass);
-            return Result;
+            return TObjectHelper.InheritsFrom(Self, AClass);
         }
         
         [TMethod(4u)]
         public static System.Reflection.MemberInfo MethodAddress(RMDataTableFactory Self, [In]string AName)
         {
-            System.Reflection.MemberInfo Result = default(System.Reflection.MemberInfo);
-            Result = TObjectHelper.MethodAddress(Self, AName);
-            return Result;
+            return TObjectHelper.MethodAddress(Self, AName);
         }
         
         [TMethod(4u)]
         public static string MethodName(RMDataTableFactory Self, System.Reflection.MemberInfo ACode)
         {
-            string Result = default(string);
-            Result = TObjectHelper.MethodName(Self, ACode);
-            return Result;
+            return TObjectHelper.MethodName(Self, ACode);
         }
         
         public object FieldAddress([In]string AName)
         {
-            object Result = default(object);
-            Result = TObjectHelper.FieldAddress(this, AName);
-            return Result;
+            return TObjectHelper.FieldAddress(this, AName);
         }
         
         public void Dispatch(ref object Message)
@@ -641,13 +621,13 @@ namespace RMReportEngine
 
             public virtual object __n44d8890f883820620ec58307()
             {
-                object r = new RMReportPreview();
-            return r;
+                return new RMReportPreview();
             }
             
-            public virtual object __n44d8890f883820620ec58307(System.ComponentModel.IContainer Container) { object r = new RMReportPreview(Container);
-            return r;
-             }
+            public virtual object __n44d8890f883820620ec58307(System.ComponentModel.IContainer Container)
+            {
+                return new RMReportPreview(Container);
+            }
             
         }
         
@@ -728,9 +708,7 @@ namespace RMReportEngine
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TRMOnBtnExitClickEvent get_OnBtnExitClick()
         {
-            TRMOnBtnExitClickEvent result = default(TRMOnBtnExitClickEvent);
-            result = FOnBtnExitClick;
-            return result;
+            return FOnBtnExitClick;
         }
 
         
