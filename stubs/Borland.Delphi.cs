@@ -1,5 +1,5 @@
 // Stand-in for the Delphi for .NET runtime (Borland.Delphi), which no registry serves.
-// It holds only the members that part 002 calls, written from those callers.
+// It holds only the members that the RMReportEngine library calls, written from those callers.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
